@@ -102,7 +102,7 @@ namespace LANBEREX
             try
             {
                 // create the streams to handle the data
-                sourceStream = new FileStream(sourceFile, FileMode.Open);
+                sourceStream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read, FileShare.Read);
                 decompressedStream = new GZipStream(sourceStream, CompressionMode.Decompress, true);
 
                 // optimization

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace SoltaTec
 {
@@ -7,13 +8,15 @@ namespace SoltaTec
     {
         public string GerarUpToken(decimal idEmpresa, string cnpj)
         {
+            CultureInfo culturaBR = new CultureInfo("pt-BR");
             decimal vlr = idEmpresa;
             vlr = (vlr / 5);
-            string vlrIdEmpresa = vlr.ToString() + "/";
+            string vlrIdEmpresa = vlr.ToString(culturaBR) + "/";
 
-            string dataAtual = DateTime.Now.ToString().Remove(10).Replace("/", "");
-            string horaAtual = DateTime.Now.ToString().Substring(11, 2);
-            string minutoAtual = DateTime.Now.ToString().Substring(14, 2);
+            string agora = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", culturaBR);
+            string dataAtual = agora.Remove(10).Replace("/", "");
+            string horaAtual = agora.Substring(11, 2);
+            string minutoAtual = agora.Substring(14, 2);
 
             string chaveAleatoria = dataAtual + horaAtual + minutoAtual;
 

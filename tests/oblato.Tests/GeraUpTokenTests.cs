@@ -7,11 +7,13 @@ namespace oblato.Tests
 {
     public class GeraUpTokenTests
     {
-        [Fact]
-        public void GerarUpToken_e_cnpj_idEmpresa_por_5_e_data_hora_invertida_e_girada()
+        [Theory]
+        [InlineData("pt-BR")]
+        [InlineData("en-US")]
+        public void GerarUpToken_e_cnpj_idEmpresa_por_5_e_data_hora_invertida_e_girada(string culturaDoServidor)
         {
             CultureInfo cultura = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            CultureInfo.CurrentCulture = new CultureInfo(culturaDoServidor);
             try
             {
                 string antes = Esperado(DateTime.Now);
