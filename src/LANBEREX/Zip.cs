@@ -37,8 +37,7 @@ namespace LANBEREX
             GZipStream gzip = new GZipStream(b, CompressionMode.Decompress, true);
             MemoryStream ms = new MemoryStream();
             byte[] temp = new byte[64];
-            int read = -1;
-            read = gzip.Read(temp, 0, temp.Length);
+            int read = gzip.Read(temp, 0, temp.Length);
             while (read > 0)
             {
                 ms.Write(temp, 0, read);
@@ -63,7 +62,7 @@ namespace LANBEREX
                 // read the source file into a byte array
                 sourceStream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read, FileShare.Read);
                 sourceBytes = new Byte[sourceStream.Length];
-                int bytesRead = sourceStream.Read(sourceBytes, 0, (int)sourceBytes.Length);
+                int bytesRead = sourceStream.Read(sourceBytes, 0, sourceBytes.Length);
 
                 if (bytesRead != sourceBytes.Length)
                     throw new ApplicationException();

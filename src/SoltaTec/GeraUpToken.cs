@@ -9,8 +9,7 @@ namespace SoltaTec
         public string GerarUpToken(decimal idEmpresa, string cnpj)
         {
             CultureInfo culturaBR = new CultureInfo("pt-BR");
-            decimal vlr = idEmpresa;
-            vlr = (vlr / 5);
+            decimal vlr = idEmpresa / 5;
             string vlrIdEmpresa = vlr.ToString(culturaBR) + "/";
 
             string agora = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", culturaBR);
@@ -22,8 +21,7 @@ namespace SoltaTec
 
             int contaBit = chaveAleatoria.Length;
             string[] segmentos = new string[contaBit];
-            char[] array = chaveAleatoria.ToCharArray();
-            foreach (char bit in array)
+            foreach (char bit in chaveAleatoria)
             {
                 contaBit--;
                 segmentos[contaBit] = bit.ToString();
