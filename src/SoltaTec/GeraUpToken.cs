@@ -19,17 +19,17 @@ namespace SoltaTec
 
             string chaveAleatoria = dataAtual + horaAtual + minutoAtual;
 
-            int contaBit = chaveAleatoria.Length;
-            string[] segmentos = new string[contaBit];
-            foreach (char bit in chaveAleatoria)
+            int posicao = chaveAleatoria.Length;
+            string[] segmentos = new string[posicao];
+            foreach (char digito in chaveAleatoria)
             {
-                contaBit--;
-                segmentos[contaBit] = bit.ToString();
+                posicao--;
+                segmentos[posicao] = digito.ToString();
             }
             string chaveInvertida = string.Join("", segmentos);
-            string bit1 = chaveInvertida.Substring(0, 6);
-            string bit2 = chaveInvertida.Substring(6);
-            chaveInvertida = bit2 + bit1;
+            string parte1 = chaveInvertida.Substring(0, 6);
+            string parte2 = chaveInvertida.Substring(6);
+            chaveInvertida = parte2 + parte1;
 
             string chave = cnpj + "/";
             chave = chave + vlrIdEmpresa + chaveInvertida;

@@ -39,12 +39,12 @@ namespace oblato
             byte[] msg_compact;
             DateTime _data_emi = Convert.ToDateTime(data_emi);
             DateTime _data_agendamento = Convert.ToDateTime(data_saida);
-            SoltaTec.GeraUpToken gerator;
+            SoltaTec.GeraUpToken gerador;
             
             try
             {
-                gerator = new SoltaTec.GeraUpToken();
-                chave = gerator.GerarUpToken(idEmp, cnpj);
+                gerador = new SoltaTec.GeraUpToken();
+                chave = gerador.GerarUpToken(idEmp, cnpj);
 
                 msg_compact = LANBEREX.Zip.CompactarString(mensagem);
 
